@@ -1,0 +1,19 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace BaseChurchApp.Views
+{
+	//Complete Layout of this page done
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class FeedbackView : ContentPage
+	{
+		public FeedbackView ()
+		{
+			// Builds the page from XAML; HeaderMediumLabel and ContentLabel styles must exist
+			// app-wide.
+			InitializeComponent ();
+
+
+		}
+	}
+}
