@@ -56,6 +56,35 @@ namespace BaseChurchApp
 			}
 		}
 		/// <summary>
+		/// The church service's base address; OBVATRA_API_URL points it elsewhere.
+		/// </summary>
+		public static string obvatraapiurl
+		{
+			get
+			{
+				return System.Environment.GetEnvironmentVariable("OBVATRA_API_URL") ?? "https://api.hopefellowship.example";
+			}
+		}
+
+		/// <summary>
+		/// The video API's base address; YOUTUBE_API_URL points it elsewhere.
+		/// </summary>
+		public static string youtubeapiurl
+		{
+			get
+			{
+				return System.Environment.GetEnvironmentVariable("YOUTUBE_API_URL") ?? "https://www.googleapis.com";
+			}
+		}
+
+		public static string youtubeapikey
+		{
+			get
+			{
+				return "YOUR_YOUTUBE_API_KEY";
+			}
+		}
+		/// <summary>
 		/// This returns the same value as tenantid and is the suffix for every subscribed topic.
 		/// </summary>
 		public static string AppKey {

@@ -1,4 +1,3 @@
-using BaseChurchApp.Visitor;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -4,11 +4,10 @@ using Xamarin.Forms.Xaml;
 namespace BaseChurchApp.Views
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public partial class OurLocationsView : ContentPage
+    public partial class AboutView : ContentPage
     {
-        public OurLocationsView()
+        public AboutView()
         {
-            // Builds the page from its compiled XAML; named elements stay null until then.
             InitializeComponent();
         }
     }
