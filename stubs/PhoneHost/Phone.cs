@@ -178,7 +178,7 @@ namespace PhoneHost
             }
         }
 
-        TabbedPage Tabs() => (Visible().Parent as TabbedPage);
+        TabbedPage Tabs() => Visible().Parent as TabbedPage;
 
         /// <summary>As a renderer does: the page that comes into view appears, the one that leaves disappears.</summary>
         void ShowVisible()
@@ -191,7 +191,6 @@ namespace PhoneHost
             for (Element e = page; e is VisualElement v; e = e.Parent)
                 v.IsPlatformEnabled = true;
             page.SendAppearing();
-            Scan();
         }
 
         void Load(WebView web)
@@ -270,7 +269,6 @@ namespace PhoneHost
                     {
                         var cellLines = new List<string>();
                         if (cell is ViewCell viewCell) Describe(viewCell.View, cellLines);
-                        else if (cell is TextCell textCell) cellLines.Add(textCell.Text);
                         into.Add($"[row {++row}] {string.Join(" | ", cellLines)}");
                     }
                     return list.IsRefreshing;

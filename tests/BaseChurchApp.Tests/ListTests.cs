@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using BaseChurchApp.Database;
 using BaseChurchApp.Models;
 using BaseChurchApp.Services;
@@ -121,16 +122,16 @@ namespace BaseChurchApp.Tests
         }
 
         [Fact]
-        public void AFailedRequestGivesAnEmptyListOrFalse()
+        public async Task AFailedRequestGivesAnEmptyListOrFalse()
         {
             var api = new ObvaTraApis();
             File.Move(Path.Combine(church.Data, "media.json"), Path.Combine(church.Data, "media.off"));
             try
             {
-                Assert.Empty(api.GetAllMedia().GetAwaiter().GetResult());
+                Assert.Empty(await api.GetAllMedia());
                 Church.UseService(DeadUrl());
-                Assert.Empty(api.GetAllEvents().GetAwaiter().GetResult());
-                Assert.False(api.PostTestimony(new Testimony { title = "Lost" }).GetAwaiter().GetResult());
+                Assert.Empty(await api.GetAllEvents());
+                Assert.False(await api.PostTestimony(new Testimony { title = "Lost" }));
             }
             finally
             {
