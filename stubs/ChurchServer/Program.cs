@@ -35,8 +35,8 @@ namespace ChurchServer
             }
 
             foreach (var name in new[] { "announcements", "events", "devotionals", "media" })
-                app.MapGet("/api/{tenant}/" + name, (string tenant) => Serve(name));
-            app.MapGet("/youtube/v3/search", (string channelId) => Serve("sermons"));
+                app.MapGet("/api/{tenant}/" + name, () => Serve(name));
+            app.MapGet("/youtube/v3/search", () => Serve("sermons"));
             app.MapPost("/api/{tenant}/testimonies", (string tenant, JsonElement testimony) =>
             {
                 lock (Testimonies)
