@@ -56,15 +56,23 @@ namespace BaseChurchApp.ViewModels
                 return;
             }
 
-            ObvaTraApis devoAPi = new ObvaTraApis();
-            List<Models.Devotional> fetched = await devoAPi.GetAllDevotional();
+            try
+            {
+                ObvaTraApis devoAPi = new ObvaTraApis();
+                List<Models.Devotional> fetched = await devoAPi.GetAllDevotional();
 
-            App.Database.AddUpdatedDevotionals(fetched);
-            // Reloads and re-sorts from the database after the merge rather than binding fetched
-            // directly.
-            Devotional = new ObservableCollection<Models.Devotional>(App.Database.GetAllDevotionals().OrderBy(c => c.date));
+                App.Database.AddUpdatedDevotionals(fetched);
+                // Reloads and re-sorts from the database after the merge rather than binding fetched
+                // directly.
+                Devotional = new ObservableCollection<Models.Devotional>(App.Database.GetAllDevotionals().OrderBy(c => c.date));
 
-            IsBusy = false;
+                IsBusy = false;
+            }
+            catch (Exception)
+            {
+                // A failed fetch or merge leaves the saved rows on screen, as offline.
+                IsBusy = false;
+            }
         }
         public event PropertyChangedEventHandler PropertyChanged;
         public virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)

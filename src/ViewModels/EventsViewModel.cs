@@ -74,19 +74,27 @@ namespace BaseChurchApp.ViewModels
                 return;
             }
 
-            var service = new ObvaTraApis();
+            try
+            {
+                var service = new ObvaTraApis();
 
-            List<Event> UpdatedEvents = await service.GetAllEvents();
-            List<Announcement> UpdatedAnnouncements = await service.GetAllAnnouncements();
-            // Results are stored first and the lists then reread from the database, so the screen
-            // shows what the database holds rather than the raw service lists.
-            App.Database.AddUpdatedEvents(UpdatedEvents);
-            App.Database.AddUpdatedAnnouncements(UpdatedAnnouncements);
-            // A new collection instance is assigned so the setter raises the change and bindings
-            // switch to it.
-            Events = new ObservableCollection<Event>(App.Database.GetAllEvents());
-            Announcements = new ObservableCollection<Announcement>(App.Database.GetAllAnnouncements());
-            IsBusy = false;
+                List<Event> UpdatedEvents = await service.GetAllEvents();
+                List<Announcement> UpdatedAnnouncements = await service.GetAllAnnouncements();
+                // Results are stored first and the lists then reread from the database, so the screen
+                // shows what the database holds rather than the raw service lists.
+                App.Database.AddUpdatedEvents(UpdatedEvents);
+                App.Database.AddUpdatedAnnouncements(UpdatedAnnouncements);
+                // A new collection instance is assigned so the setter raises the change and bindings
+                // switch to it.
+                Events = new ObservableCollection<Event>(App.Database.GetAllEvents());
+                Announcements = new ObservableCollection<Announcement>(App.Database.GetAllAnnouncements());
+                IsBusy = false;
+            }
+            catch (Exception)
+            {
+                // A failed fetch or merge leaves the saved rows on screen, as offline.
+                IsBusy = false;
+            }
         }
         public async Task InitDataAsync()
         {
@@ -100,15 +108,23 @@ namespace BaseChurchApp.ViewModels
                 return;
             }
 
-            var service = new ObvaTraApis();
+            try
+            {
+                var service = new ObvaTraApis();
 
-            List<Event> UpdatedEvents = await service.GetAllEvents();
-            List<Announcement> UpdatedAnnouncements= await service.GetAllAnnouncements();
-            App.Database.AddUpdatedEvents(UpdatedEvents);
-            App.Database.AddUpdatedAnnouncements(UpdatedAnnouncements);
-            Events = new ObservableCollection<Event>(App.Database.GetAllEvents());
-            Announcements = new ObservableCollection<Announcement>(App.Database.GetAllAnnouncements());
-            IsBusy = false;
+                List<Event> UpdatedEvents = await service.GetAllEvents();
+                List<Announcement> UpdatedAnnouncements= await service.GetAllAnnouncements();
+                App.Database.AddUpdatedEvents(UpdatedEvents);
+                App.Database.AddUpdatedAnnouncements(UpdatedAnnouncements);
+                Events = new ObservableCollection<Event>(App.Database.GetAllEvents());
+                Announcements = new ObservableCollection<Announcement>(App.Database.GetAllAnnouncements());
+                IsBusy = false;
+            }
+            catch (Exception)
+            {
+                // A failed fetch or merge leaves the saved rows on screen, as offline.
+                IsBusy = false;
+            }
         }
 
 

@@ -107,28 +107,36 @@ namespace BaseChurchApp.ViewModels
                 return;
             }
 
-            var service = new ObvaTraApis();
+            try
+            {
+                var service = new ObvaTraApis();
 
-            // Media and sermons are each stored before any list is rebuilt, so the later queries
-            // include both refreshes.
-            List<Media> UpdatedMediaList= await service.GetAllMedia();
+                // Media and sermons are each stored before any list is rebuilt, so the later queries
+                // include both refreshes.
+                List<Media> UpdatedMediaList= await service.GetAllMedia();
             
-            App.Database.AddUpdatedMedia(UpdatedMediaList);
-            var youtubeApis = new YoutubeApi();
-            List<Sermon> updatedSermons = await youtubeApis.GetSermons();
+                App.Database.AddUpdatedMedia(UpdatedMediaList);
+                var youtubeApis = new YoutubeApi();
+                List<Sermon> updatedSermons = await youtubeApis.GetSermons();
 
-            App.Database.AddUpdatedSermons(updatedSermons);
-            Sermons = new ObservableCollection<Sermon>(App.Database.GetAllSermons());            
-            audios = App.Database.GetAllMedia().Where(c => c.MediaType == "Audio").ToList();
-            pictures = App.Database.GetAllMedia().Where(c => c.MediaType == "Picture").ToList();
-            ebooks = App.Database.GetAllMedia().Where(c => c.MediaType == "Ebook").ToList();
+                App.Database.AddUpdatedSermons(updatedSermons);
+                Sermons = new ObservableCollection<Sermon>(App.Database.GetAllSermons());            
+                audios = App.Database.GetAllMedia().Where(c => c.MediaType == "Audio").ToList();
+                pictures = App.Database.GetAllMedia().Where(c => c.MediaType == "Picture").ToList();
+                ebooks = App.Database.GetAllMedia().Where(c => c.MediaType == "Ebook").ToList();
 
-            Audios = new ObservableCollection<Media>(audios);
-            Sermons = new ObservableCollection<Sermon>(App.Database.GetAllSermons());
-            Pictures = new ObservableCollection<Media>(pictures);
-            Ebooks = new ObservableCollection<Media>(ebooks);
-            // Cleared only after both sources have been stored and all lists reassigned.
-            IsBusy = false;
+                Audios = new ObservableCollection<Media>(audios);
+                Sermons = new ObservableCollection<Sermon>(App.Database.GetAllSermons());
+                Pictures = new ObservableCollection<Media>(pictures);
+                Ebooks = new ObservableCollection<Media>(ebooks);
+                // Cleared here once both sources have been stored and all lists reassigned.
+                IsBusy = false;
+            }
+            catch (Exception)
+            {
+                // A failed fetch or merge leaves the saved rows on screen, as offline.
+                IsBusy = false;
+            }
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -52,13 +52,21 @@ namespace BaseChurchApp.ViewModels
                 IsBusy = false;
                 return;
             }
-            var service = new YoutubeApi();
-            List<Sermon> UpdatedSermons = await service.GetSermons();
+            try
+            {
+                var service = new YoutubeApi();
+                List<Sermon> UpdatedSermons = await service.GetSermons();
 
-            // Fetched sermons are stored before the list is reread from the database.
-            App.Database.AddUpdatedSermons(UpdatedSermons);
-            Sermons = new ObservableCollection<Sermon>(App.Database.GetAllSermons());
-            IsBusy = false;
+                // Fetched sermons are stored before the list is reread from the database.
+                App.Database.AddUpdatedSermons(UpdatedSermons);
+                Sermons = new ObservableCollection<Sermon>(App.Database.GetAllSermons());
+                IsBusy = false;
+            }
+            catch (Exception)
+            {
+                // A failed fetch or merge leaves the saved rows on screen, as offline.
+                IsBusy = false;
+            }
         }
 
 

@@ -91,6 +91,43 @@ namespace BaseChurchApp.Tests
         }
 
         [Fact]
+        public void ARowTheStoreRefusesKeepsTheStoredRowsAndEndsTheBusyState()
+        {
+            var phone = Church.Start(out _);
+            foreach (var tile in new[] { "Events", "Devotional", "Digital Library", "Sermons" })
+            {
+                phone.Do("tap " + tile);
+                phone.Do("back");
+            }
+            var files = new[] { "events.json", "devotionals.json", "media.json", "sermons.json" };
+            var shipped = Array.ConvertAll(files, f => File.ReadAllText(Path.Combine(church.Data, f)));
+            try
+            {
+                AddRow("events.json", "{ \"name\": \"No Key\" }");
+                AddRow("devotionals.json", "{ \"title\": \"No Key\" }");
+                AddRow("media.json", "{ \"Title\": \"No Key\", \"MediaType\": \"Ebook\" }");
+                var sermons = Path.Combine(church.Data, "sermons.json");
+                File.WriteAllText(sermons, shipped[3].Replace("\"items\": [", "\"items\": [ { \"id\": { \"kind\": \"youtube#channel\" }, " +
+                    "\"snippet\": { \"publishedAt\": \"2026-12-01T10:00:00Z\", \"title\": \"No Key\", \"thumbnails\": { \"high\": { \"url\": \"c.jpg\" } } } },"));
+
+                foreach (var (tile, stored) in new[] { ("Events", "Youth Conference"), ("Devotional", "Strength For Today"),
+                    ("Digital Library", "Foundations Of Faith"), ("Sermons", "The Good Shepherd") })
+                {
+                    var screen = phone.Do("tap " + tile) + (tile == "Events" ? phone.Do("refresh") : "");
+                    Assert.Contains(stored, screen);
+                    Assert.DoesNotContain("[busy]", screen);
+                    Assert.DoesNotContain("app error", screen);
+                    phone.Do("back");
+                }
+            }
+            finally
+            {
+                for (int i = 0; i < files.Length; i++)
+                    File.WriteAllText(Path.Combine(church.Data, files[i]), shipped[i]);
+            }
+        }
+
+        [Fact]
         public void AnnouncementsAndDevotionalsShowTheirRowsAndOpenThem()
         {
             var phone = Church.Start(out _);
