@@ -3,7 +3,6 @@ using Xamarin.Forms.Xaml;
 
 namespace BaseChurchApp.Views
 {
-	//Complete Layout of this page done
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class FeedbackView : ContentPage
 	{
