@@ -116,17 +116,17 @@ namespace BaseChurchApp
             CrossFirebasePushNotification.Current.OnNotificationOpened += (s, p) => {
               string notificationtype = p.Data["page"].ToString();
               string notificationtitle = p.Data["pushtitle"].ToString();
-              string notificationimagecontroller = p.Data["pushdate"].ToString();
+              string notificationdate = p.Data["pushdate"].ToString();
               string notificationdetails = p.Data["pushdetails"].ToString();
-              string notificationimagecontrolleradd = "";
+              string notificationothers = "";
               if (p.Data.ContainsKey("pushothers") && p.Data["pushothers"] != null)
               {
-                notificationimagecontrolleradd = p.Data["pushothers"].ToString();
+                notificationothers = p.Data["pushothers"].ToString();
               }
               string notificationimageLink = p.Data["pushimagelink"].ToString();
               // This replaces the whole main page, so any pages the user had open are dropped and
               // the root page opens on the notification's content.
-              MainPage = new RootPage(notificationtype, notificationtitle, notificationimagecontroller, notificationdetails, notificationimagecontrolleradd, notificationimageLink);
+              MainPage = new RootPage(notificationtype, notificationtitle, notificationdate, notificationdetails, notificationothers, notificationimageLink);
             };
             // Topic names are a type prefix plus AppKey. They must match the sender's names
             // exactly, including the lowercase "event".
@@ -145,15 +145,15 @@ namespace BaseChurchApp
             CrossFirebasePushNotification.Current.OnNotificationOpened += (s, p) => {
                 string notificationtype = p.Data["page"].ToString();
                 string notificationtitle = p.Data["pushtitle"].ToString();
-                string notificationimagecontroller = p.Data["pushdate"].ToString();
+                string notificationdate = p.Data["pushdate"].ToString();
                 string notificationdetails = p.Data["pushdetails"].ToString();
-                string notificationimagecontrolleradd = "";
+                string notificationothers = "";
                 if (p.Data.ContainsKey("pushothers") && p.Data["pushothers"] != null)
                 {
-                    notificationimagecontrolleradd = p.Data["pushothers"].ToString();
+                    notificationothers = p.Data["pushothers"].ToString();
                 }
                 string notificationimageLink = p.Data["pushimagelink"].ToString();
-                MainPage = new RootPage(notificationtype, notificationtitle, notificationimagecontroller, notificationdetails, notificationimagecontrolleradd, notificationimageLink);
+                MainPage = new RootPage(notificationtype, notificationtitle, notificationdate, notificationdetails, notificationothers, notificationimageLink);
             };
         }
 
