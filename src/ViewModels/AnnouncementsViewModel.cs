@@ -67,8 +67,8 @@ namespace BaseChurchApp.ViewModels
                     return;
                 }
 
-                ObvaTraApis pAPi = new ObvaTraApis();
-                List<Models.Announcement> fetched = await pAPi.GetAllAnnouncements();
+                ObvaTraApis service = new ObvaTraApis();
+                List<Models.Announcement> fetched = await service.GetAllAnnouncements();
 
                 App.Database.AddUpdatedAnnouncements(fetched);
                 // Reloads from the database instead of binding fetched, so the view matches what
@@ -96,8 +96,8 @@ namespace BaseChurchApp.ViewModels
                     return;
                 }
 
-                ObvaTraApis pAPi = new ObvaTraApis();
-                List<Models.Announcement> fetched = await pAPi.GetAllAnnouncements();
+                ObvaTraApis service = new ObvaTraApis();
+                List<Models.Announcement> fetched = await service.GetAllAnnouncements();
 
                 App.Database.AddUpdatedAnnouncements(fetched);
                 Announcements = new ObservableCollection<Models.Announcement>(App.Database.GetAllAnnouncements());

@@ -58,8 +58,8 @@ namespace BaseChurchApp.ViewModels
 
             try
             {
-                ObvaTraApis devoAPi = new ObvaTraApis();
-                List<Models.Devotional> fetched = await devoAPi.GetAllDevotional();
+                ObvaTraApis service = new ObvaTraApis();
+                List<Models.Devotional> fetched = await service.GetAllDevotional();
 
                 App.Database.AddUpdatedDevotionals(fetched);
                 // Reloads and re-sorts from the database after the merge rather than binding fetched

@@ -23,10 +23,10 @@ namespace BaseChurchApp.Views
         {
             //save testimony
             var testimony = (Testimony)BindingContext;
-            ObvaTraApis C = new ObvaTraApis();
+            ObvaTraApis service = new ObvaTraApis();
 
             //send new testimony to remote db and cloud server
-            if (await C.PostTestimony(testimony) == true)
+            if (await service.PostTestimony(testimony) == true)
             {
                 // tell the new testimony has been recieved.
                 await DisplayAlert("Successful", "Your Testimony has been Uploaded Successfully. It will be reviewed and " +
