@@ -76,11 +76,11 @@ namespace BaseChurchApp.Views
 
             // A non-Event item gives null here, and the detail page then gets a null
             // BindingContext.
-            var selectedmeetup = e.SelectedItem as Event;
+            var selectedEvent = e.SelectedItem as Event;
 
             await Navigation.PushAsync(new EventSingleView
             {
-                BindingContext = selectedmeetup
+                BindingContext = selectedEvent
             });
 
         }
@@ -90,11 +90,11 @@ namespace BaseChurchApp.Views
             if (e.SelectedItem == null)
                 return;
 
-            var selectedmeetup = e.SelectedItem as Announcement;
+            var selectedAnnouncement = e.SelectedItem as Announcement;
 
             await Navigation.PushAsync(new AnnouncementSingleView
             {
-                BindingContext = selectedmeetup
+                BindingContext = selectedAnnouncement
             });
         }
     }
