@@ -29,7 +29,6 @@ namespace BaseChurchApp
             MediaCommand = new Command(MediaPage);
             PhotoCommand = new Command(PhotoPage);
             AudioCommand = new Command(AudioPage);
-            AnnouncementCommand = new Command(AnnouncementPage);
             AboutCommand = new Command(AboutPage);
             SocialChannelCommand = new Command(SocialChannelPage);
             ContactCommand = new Command(ContactUsPage);
