@@ -90,7 +90,6 @@ namespace BaseChurchApp.ViewModels
             // MediaType is matched by exact, case-sensitive strings. A row whose type is spelled
             // or cased differently appears in no list.
             List<Media> audios = App.Database.GetAllMedia().Where(c => c.MediaType == "Audio").ToList();
-            List<Media> Videos = App.Database.GetAllMedia().Where(c => c.MediaType == "Video").ToList();
             List<Media> pictures = App.Database.GetAllMedia().Where(c => c.MediaType == "Picture").ToList();
             List<Media> ebooks = App.Database.GetAllMedia().Where(c => c.MediaType == "Ebook").ToList();
 
